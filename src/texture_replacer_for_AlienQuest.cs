@@ -90,7 +90,7 @@ namespace texture_replacer_for_AlienQuest
                         {
                             // Logs every texture name, letting artists find the key to use for a
                             // replacement file.
-                            Console.WriteLine(sprites[spr].name + "");
+                            Console.WriteLine(sprites[spr].name);
                             if (sprites[spr].name.Length > 0)
                             {
                                 if (unique_keys.ContainsKey(sprites[spr].name))
